@@ -30,8 +30,6 @@ public static class Player
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string last = words.LastOrDefault() ?? "";
-        MobileInputs mobile = Find<MobileInputs>();
-        LoadScene loader = Find<LoadScene>();
         if (words.Length > 0 && int.TryParse(words[0], out int frames))
         {
             List<KeyCode> keys = new List<KeyCode>();
@@ -56,8 +54,11 @@ public static class Player
             {
                 Engine.Frame(1 / 60f, keys, touches);
             }
+            return Show();
         }
-        else if (mobile != null && words.Length == 1 && words[0] == "ScorpionAttack")
+        MobileInputs mobile = Find<MobileInputs>();
+        LoadScene loader = Find<LoadScene>();
+        if (mobile != null && words.Length == 1 && words[0] == "ScorpionAttack")
         {
             mobile.ScorpionAttack();
         }
