@@ -37,6 +37,8 @@ public class ScorpionAttack : MonoBehaviour
     void Start()
     {
         this.freezeTimer = 0;
+        // Starts at the reset, so the scene opens idle instead of playing a sting nobody pressed.
+        this.step = this.sprites.Count + 1;
     }
 
     // Update is called once per frame
@@ -71,9 +73,10 @@ public class ScorpionAttack : MonoBehaviour
                     this.step++;
                     this.timer = 0;
                     this.realStingRend.sprite = sprites[this.step];
-                    if(this.step == sprites.Count - 1)
+                    if(this.step == sprites.Count - 1 && this.freezeTimer <= 0)
                     {
-                        // The stinger collider is live only from the final frame until the reset.
+                        // The stinger collider is live only from the final frame until the reset,
+                        // and stays off when a web hit has frozen the sting.
                         cols[0].enabled = true;
                     }
                 }

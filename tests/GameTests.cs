@@ -135,6 +135,14 @@ public class GameTests
         Assert.False(Shown("WebTrap(Clone)"));
         Player.Run("10 UpArrow");
         Assert.True(At("ScorpionBody").localPosition.y > y);
+
+        Player.Start("ring");
+        Player.Run("120 UpArrow W");
+        Player.Run("1 RightControl");
+        Player.Run("1 Q");
+        Player.Run("100");
+        Assert.Equal(RoundState.battle, TurnManager.instance.RoundState);
+        Assert.True(Find("SpiderBody").GetComponent<Collider2D>().enabled);
     }
 
     [Fact]
