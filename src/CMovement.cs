@@ -33,7 +33,7 @@ public class CMovement : MonoBehaviour
     /// </summary>
     void Start()
     {
-        this.mov = base.GetComponent<MovementAnimation>();
+        this.mov = this.GetComponent<MovementAnimation>();
         switch (TurnManager.instance.gameMode)
         {
             case GameMode.hang:

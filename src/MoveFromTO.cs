@@ -20,7 +20,7 @@ public class MoveFromTO : MonoBehaviour
         if (cur >= 1)
         {
             cur = 1;
-            base.enabled = false;
+            this.enabled = false;
         }
         transform.localPosition = new Vector3(start.x + ((end.x - start.x) * cur), start.y + ((end.y - start.y) * cur), transform.localPosition.z);
     }

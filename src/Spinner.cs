@@ -12,7 +12,7 @@ public class Spinner : MonoBehaviour
     {
         // Starts hidden and disabled; the attack scripts enable both the spinner and its renderer
         // for each reload.
-        this.rend = base.GetComponent<SpriteRenderer>();
+        this.rend = this.GetComponent<SpriteRenderer>();
         this.rend.enabled = false;
         this.enabled = false;
     }
