@@ -100,8 +100,8 @@ public class MobileInputs : MonoBehaviour
     {
         CControls.instance.ScorpionAttack();
     }
-    public void EnableMobileInput(bool aaa)
+    public void EnableMobileInput(bool active)
     {
-        mobilePanel.SetActive(aaa);
+        mobilePanel.SetActive(active);
     }
 }
